@@ -21,6 +21,25 @@ public class SingletonNoMono<T> where T : new()
     }
 }
 
+public class SDK : SingletonNoMono<SDK>
+{
+    public System.Action<string> ADCallBack;
+
+    public static SDK GetInstence()
+    {
+        return Instance;
+    }
+
+    public void ADCallBackCS(string str)
+    {
+        Debug.Log("ADCallBackCS-str=" + str);
+        if (ADCallBack != null)
+        {
+            ADCallBack(str);
+        }
+    }
+}
+
 public class SystemCaller : SingletonNoMono<SystemCaller>
 {
     AndroidJavaClass mJavaClass;

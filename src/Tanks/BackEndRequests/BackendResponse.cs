@@ -1,0 +1,9 @@
+using System;
+
+namespace Tanks.BackEndRequests
+{
+	[Serializable]
+	public class BackendResponse
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Tanks.ChallengeTypes
+{
+	[Serializable]
+	public class Challenge
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Tanks
+{
+	public class CommercialBreakPopup : MonoBehaviour
+	{
+	}
+}

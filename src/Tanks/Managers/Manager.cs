@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Tanks.Managers
+{
+	public class Manager<T> : MonoBehaviour
+	{
+		protected static T instance;
+	}
+}
