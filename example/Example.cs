@@ -9,11 +9,12 @@ public static class Example
 	public static void Main()
 	{
 		Example.Build();
-		string line;
-		while ((line = Console.ReadLine()) != null)
+		string line = "";
+		do
 		{
 			Console.WriteLine(Example.Run(line));
 		}
+		while ((line = Console.ReadLine()) != null);
 	}
 
 	public static void Build()

@@ -117,7 +117,7 @@ namespace UnityEngine
 			Transform found = this;
 			foreach (string name in n.Split('/'))
 			{
-				// The last one added wins, so that a scene built again hides the one before.
+				// The newest wins: a scene built again hides the one before.
 				found = found?.children.FindLast(child => child.gameObject.name == name);
 			}
 			return found;
