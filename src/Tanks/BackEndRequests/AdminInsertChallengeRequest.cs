@@ -14,7 +14,7 @@ namespace Tanks.BackEndRequests
 		{
 			get
 			{
-				return "adminForceInsertChallenge";
+				return AdminInsertChallengeRequest.RequestRoute;
 			}
 		}
 	}

@@ -40,10 +40,9 @@ namespace Tanks.Managers
 			{
 				yield return null;
 			}
-			DateTime nextAdTime = (!IAPManager.GetSomeIAPBought()) ? (DateTime.Now + TimeSpan.FromMinutes(4.0)) : DateTime.Now;
+			DateTime nextAdTime = IAPManager.GetSomeIAPBought() ? DateTime.Now : DateTime.Now + TimeSpan.FromMinutes(4.0);
 			this.SetNextForcedAdTime(nextAdTime);
 			LoadingScreen.AddProgress(0.15f);
-			yield break;
 		}
 
 		private void SetNextForcedAdTime(DateTime when)
@@ -88,17 +87,11 @@ namespace Tanks.Managers
 				MenuController.ShowMenu<NoAdsPopup>();
 			}
 			int totalInterstitialsShown = PlayerDataManager.GetTotalInterstitialsShown();
-			int[] interstitialMilestones = new int[]
-			{
-				10,
-				20,
-				30
-			};
-			foreach (int milestone in interstitialMilestones)
+			foreach (int milestone in new int[] { 10, 20, 30 })
 			{
 				if (totalInterstitialsShown < milestone && totalInterstitialsShown + 1 >= milestone)
 				{
-					TankAnalytics.NewAttributionEvent(TankAnalytics.AttributionEvent.AdsWatched, new int?(milestone), "Interstitial");
+					TankAnalytics.NewAttributionEvent(TankAnalytics.AttributionEvent.AdsWatched, milestone, "Interstitial");
 				}
 			}
 			PlayerDataManager.InterstitialShown();
