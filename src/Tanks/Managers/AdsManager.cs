@@ -24,7 +24,7 @@ namespace Tanks.Managers
 		{
 			get
 			{
-				return DateTime.Now > AdsManager.NextInterstitialTime || PlayerDataManager.GamesThisSession >= 3 * (AdsManager.InterstitialsShown + 1);
+				return DateTime.Now > AdsManager.NextInterstitialTime || PlayerDataManager.GamesThisSession >= AdsManager.ForcedAdIntervalSessions * (AdsManager.InterstitialsShown + 1);
 			}
 		}
 
@@ -40,7 +40,7 @@ namespace Tanks.Managers
 			{
 				yield return null;
 			}
-			DateTime nextAdTime = IAPManager.GetSomeIAPBought() ? DateTime.Now : DateTime.Now + TimeSpan.FromMinutes(4.0);
+			DateTime nextAdTime = IAPManager.GetSomeIAPBought() ? DateTime.Now : DateTime.Now + TimeSpan.FromMinutes(AdsManager.ForcedAdIntervalMinutes);
 			this.SetNextForcedAdTime(nextAdTime);
 			LoadingScreen.AddProgress(0.15f);
 		}
@@ -108,7 +108,7 @@ namespace Tanks.Managers
 			{
 				return;
 			}
-			Manager<AdsManager>.instance.SetNextForcedAdTime(DateTime.Now + TimeSpan.FromMinutes(4.0));
+			Manager<AdsManager>.instance.SetNextForcedAdTime(DateTime.Now + TimeSpan.FromMinutes(AdsManager.ForcedAdIntervalMinutes));
 		}
 
 		public static void ShowPromo()
